@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace LuaFramework
+{
+	public class IOSSDKManager : MonoBehaviour
+	{
+	}
+}
