@@ -43,6 +43,7 @@ namespace LuaFramework {
         /// </summary>
         void Init() {
             Invoke("CheckExtractResource", 0.5f);
+            StartCoroutine(RandomShowSBStr());
             Screen.sleepTimeout = SleepTimeout.NeverSleep;
             Application.targetFrameRate = 30;
         }

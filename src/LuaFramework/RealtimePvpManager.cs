@@ -60,13 +60,14 @@ namespace LuaFramework {
         /// 交给Command，这里不想关心发给谁。
         /// </summary>
         public static void AddEvent(int _event, ByteBuffer data) {
-            sEvents.Enqueue(new KeyValuePair<int, ByteBuffer>(_event, data));
+            lock (sEvents) sEvents.Enqueue(new KeyValuePair<int, ByteBuffer>(_event, data));
         }
 
         void Update() {
             if (sEvents.Count > 0) {
                 while (sEvents.Count > 0) {
-                    KeyValuePair<int, ByteBuffer> _event = sEvents.Dequeue();
+                    KeyValuePair<int, ByteBuffer> _event;
+                    lock (sEvents) _event = sEvents.Dequeue();
                     facade.SendMessageCommand("DispatchMessage", _event);
                 }
             }

@@ -1,0 +1,11 @@
+using System;
+using LuaInterface;
+
+/// <summary>
+/// Makes the C# delegates the wraps hand on from Lua functions.
+/// </summary>
+public static class DelegateFactory {
+    public static Delegate CreateDelegate(Type t, LuaFunction func) {
+        throw new LuaException("no delegate of type " + t.FullName + " can be made from a Lua function");
+    }
+}

@@ -1,0 +1,18 @@
+using LuaInterface;
+
+/// <summary>
+/// Registers every wrap with the Lua state, each in its module.
+/// </summary>
+public static class LuaBinder {
+    public static void Bind(LuaState L) {
+        L.BeginModule(null);
+        L.BeginModule("LuaFramework");
+        LuaFramework_GameManagerWrap.Register(L);
+        LuaFramework_IOSSDKManagerWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("iTween");
+        iTween_EaseTypeWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+    }
+}
