@@ -21,7 +21,7 @@ public static class GameHost {
     static int chunks;
 
     /// <summary>The files the in-process web server publishes (its root folder).</summary>
-    public static string ServerRoot { get { return Path.Combine(Persistent + "-server"); } }
+    public static readonly string ServerRoot = Persistent + "-server";
     public static string ServerUrl { get; private set; }
     static HttpListener listener;
 
@@ -46,7 +46,7 @@ public static class GameHost {
                 HttpListenerContext ctx;
                 try { ctx = listener.GetContext(); } catch (Exception) { return; }
                 string file = Path.Combine(ServerRoot, ctx.Request.Url.AbsolutePath.TrimStart('/'));
-                Served.Add(ctx.Request.Url.AbsolutePath);
+                ServedQueue.Enqueue(ctx.Request.Url.AbsolutePath);
                 if (File.Exists(file)) {
                     byte[] body = File.ReadAllBytes(file);
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
@@ -60,7 +60,6 @@ public static class GameHost {
 
     /// <summary>The paths the server was asked for, in order.</summary>
     public static readonly System.Collections.Concurrent.ConcurrentQueue<string> ServedQueue = new System.Collections.Concurrent.ConcurrentQueue<string>();
-    static class Served { public static void Add(string p) { ServedQueue.Enqueue(p); } }
 
     /// <summary>Publishes a file on the web server.</summary>
     public static void Publish(string path, string content) {
