@@ -6,6 +6,9 @@ using LuaInterface;
 public static class LuaBinder {
     public static void Bind(LuaState L) {
         L.BeginModule(null);
+        ShipMoveViewWrap.Register(L);
+        PrefabLightmapDataWrap.Register(L);
+        SpinWithMouseWrap.Register(L);
         L.BeginModule("LuaFramework");
         LuaFramework_GameManagerWrap.Register(L);
         LuaFramework_IOSSDKManagerWrap.Register(L);
