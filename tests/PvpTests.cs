@@ -40,6 +40,14 @@ public class PvpTests {
         return frame;
     }
 
+    static int FreePort() {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
+    }
+
     [Fact]
     public void SocketMessagesComeBackToLuaInOrder() {
         StartRecording();
@@ -78,10 +86,7 @@ public class PvpTests {
     [Fact]
     public void ConnectingWhereNothingListensGivesTheErrorEvent() {
         StartRecording();
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        AppConst.SocketPort = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
+        AppConst.SocketPort = FreePort();
         Pvp.SendConnect();
         Assert.True(Received(1));
         Assert.Equal(Protocal.Exception, Key(1));
@@ -90,10 +95,7 @@ public class PvpTests {
     [Fact]
     public void PostedMessagesReplyToLua() {
         StartRecording();
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        AppConst.HttpUrl = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/msg/";
-        probe.Stop();
+        AppConst.HttpUrl = "http://127.0.0.1:" + FreePort() + "/msg/";
         var http = new HttpListener();
         http.Prefixes.Add(AppConst.HttpUrl);
         http.Start();

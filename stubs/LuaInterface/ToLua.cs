@@ -113,26 +113,20 @@ namespace LuaInterface
         // A Lua array (table) of numbers, or a C# array handed to Lua earlier.
         public static T[] CheckNumberArray<T>(IntPtr L, int stackPos)
         {
-            LuaTypes t = LuaDLL.lua_type(L, stackPos);
-            if (t == LuaTypes.LUA_TNIL) return null;
-            if (t == LuaTypes.LUA_TUSERDATA && ToObject(L, stackPos) is T[] arr) return arr;
-            if (t != LuaTypes.LUA_TTABLE) throw ArgError(L, stackPos, typeof(T).Name + "[]");
-            int table = LuaDLL.lua_absindex(L, stackPos);
-            var list = new List<T>();
-            for (int i = 1; ; i++)
+            return CheckArray(L, stackPos, top =>
             {
-                LuaDLL.lua_rawgeti(L, table, i);
-                LuaTypes et = LuaDLL.lua_type(L, -1);
-                if (et == LuaTypes.LUA_TNIL) { LuaDLL.lua_pop(L, 1); break; }
-                if (et != LuaTypes.LUA_TNUMBER) { LuaDLL.lua_pop(L, 1); throw ArgError(L, stackPos, typeof(T).Name + "[]"); }
-                list.Add((T)Convert.ChangeType(LuaDLL.lua_tonumber(L, -1), typeof(T)));
-                LuaDLL.lua_pop(L, 1);
-            }
-            return list.ToArray();
+                if (LuaDLL.lua_type(L, top) != LuaTypes.LUA_TNUMBER) throw ArgError(L, stackPos, typeof(T).Name + "[]");
+                return (T)Convert.ChangeType(LuaDLL.lua_tonumber(L, top), typeof(T));
+            });
         }
 
         // A Lua array (table) of objects of type T, or a C# array handed to Lua earlier.
         public static T[] CheckObjectArray<T>(IntPtr L, int stackPos)
+        {
+            return CheckArray(L, stackPos, top => (T)CheckObject(L, top, typeof(T)));
+        }
+
+        static T[] CheckArray<T>(IntPtr L, int stackPos, Func<int, T> read)
         {
             LuaTypes t = LuaDLL.lua_type(L, stackPos);
             if (t == LuaTypes.LUA_TNIL) return null;
@@ -144,7 +138,7 @@ namespace LuaInterface
             {
                 LuaDLL.lua_rawgeti(L, table, i);
                 if (LuaDLL.lua_type(L, -1) == LuaTypes.LUA_TNIL) { LuaDLL.lua_pop(L, 1); break; }
-                try { list.Add((T)CheckObject(L, LuaDLL.lua_gettop(L), typeof(T))); }
+                try { list.Add(read(LuaDLL.lua_gettop(L))); }
                 finally { LuaDLL.lua_pop(L, 1); }
             }
             return list.ToArray();
