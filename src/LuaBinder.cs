@@ -6,6 +6,7 @@ using LuaInterface;
 public static class LuaBinder {
     public static void Bind(LuaState L) {
         L.BeginModule(null);
+        ETCInputWrap.Register(L);
         L.BeginModule("LuaFramework");
         LuaFramework_GameManagerWrap.Register(L);
         LuaFramework_IOSSDKManagerWrap.Register(L);
