@@ -9,6 +9,7 @@ public static class LuaBinder {
         ShipMoveViewWrap.Register(L);
         PrefabLightmapDataWrap.Register(L);
         SpinWithMouseWrap.Register(L);
+        ETCInputWrap.Register(L);
         L.BeginModule("LuaFramework");
         LuaFramework_GameManagerWrap.Register(L);
         LuaFramework_IOSSDKManagerWrap.Register(L);
