@@ -9,6 +9,8 @@ public static class LuaBinder {
         L.BeginModule("LuaFramework");
         LuaFramework_GameManagerWrap.Register(L);
         LuaFramework_IOSSDKManagerWrap.Register(L);
+        LuaFramework_ViewManagerWrap.Register(L);
+        LuaFramework_LayerTypeWrap.Register(L);
         L.EndModule();
         L.BeginModule("iTween");
         iTween_EaseTypeWrap.Register(L);

@@ -18,6 +18,7 @@ namespace LuaFramework {
             lua.AddSearchPath(LuaConst.luaDir);
             lua.Start();
             lua["gameMgr"] = facade.GetManager<GameManager>();
+            lua["viewMgr"] = facade.GetManager<ViewManager>();
         }
 
         public object[] DoFile(string filename) {

@@ -14,6 +14,7 @@ namespace LuaFramework {
             facade.AddManager<NetworkManager>();
             facade.AddManager<RealtimePvpManager>();
             facade.AddManager<SdkManager>();
+            facade.AddManager<ViewManager>();
             facade.AddManager<GameManager>();
         }
     }

@@ -71,7 +71,11 @@ namespace UnityEngine
             unloaded = true;
             if (unloadAllLoadedObjects)
             {
-                foreach (GameObject go in loaded.Values) go.destroyed = true;
+                foreach (GameObject go in loaded.Values)
+                {
+                    go.destroyed = true;
+                    foreach (Component c in go.components) c.destroyed = true;
+                }
                 loaded.Clear();
             }
         }
