@@ -38,7 +38,7 @@ public static class Program {
             if (GameManager.word != lastWord || GameManager.percent != lastPercent) {
                 lastWord = GameManager.word;
                 lastPercent = GameManager.percent;
-                Console.WriteLine("[{0,5:F1}s] {1:P0} {2}", Time.time, GameManager.percent, GameManager.word);
+                Console.WriteLine("[{0,5:F1}s] percent={1} {2}", Time.time, GameManager.percent, GameManager.word);
             }
             if (ui.GetComponent<Camera>().clearFlags == CameraClearFlags.Depth) {
                 Console.WriteLine("game initialised");
