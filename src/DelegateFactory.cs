@@ -6,6 +6,7 @@ using LuaInterface;
 /// </summary>
 public static class DelegateFactory {
     public static Delegate CreateDelegate(Type t, LuaFunction func) {
+        if (t == typeof(OnPathDelegate)) return new OnPathDelegate(p => func.Call(p));
         throw new LuaException("no delegate of type " + t.FullName + " can be made from a Lua function");
     }
 }

@@ -10,6 +10,15 @@ public static class LuaBinder {
         LuaFramework_GameManagerWrap.Register(L);
         LuaFramework_IOSSDKManagerWrap.Register(L);
         L.EndModule();
+        SeekerWrap.Register(L);
+        DynamicGridObstacleWrap.Register(L);
+        L.BeginModule("Seeker");
+        Seeker_ModifierPassWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("Pathfinding");
+        Pathfinding_MonoModifierWrap.Register(L);
+        Pathfinding_FunnelModifierWrap.Register(L);
+        L.EndModule();
         L.BeginModule("iTween");
         iTween_EaseTypeWrap.Register(L);
         L.EndModule();
