@@ -16,6 +16,15 @@ public static class LuaBinder {
         LuaFramework_ViewManagerWrap.Register(L);
         LuaFramework_LayerTypeWrap.Register(L);
         L.EndModule();
+        SeekerWrap.Register(L);
+        DynamicGridObstacleWrap.Register(L);
+        L.BeginModule("Seeker");
+        Seeker_ModifierPassWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("Pathfinding");
+        Pathfinding_MonoModifierWrap.Register(L);
+        Pathfinding_FunnelModifierWrap.Register(L);
+        L.EndModule();
         L.BeginModule("iTween");
         iTween_EaseTypeWrap.Register(L);
         L.EndModule();

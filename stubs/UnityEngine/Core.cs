@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's value types and static services (Vector3, Color, Mathf, Random,
-// Time, Application, Screen, Input, Debug) and the Camera and Collider components.
+// Time, Application, Screen, Input, Debug) and the Camera component.
 using System;
 
 namespace UnityEngine
