@@ -76,7 +76,6 @@ public class GameStartTests {
         Assert.Single(Served());
         GameHost.Publish("weburl.txt", GameHost.ServerUrl);
         Assert.True(GameHost.RunUntil(() => messages.Count > 0));
-        AppFacade.Instance.RemoveCommand("UpdateMessage");
 
         Assert.Equal(new[] { "/weburl.txt", "/weburl.txt", "/android/files.txt" }, Served());
         Assert.StartsWith("更新失敗", messages[0]);

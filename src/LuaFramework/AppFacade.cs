@@ -45,10 +45,6 @@ namespace LuaFramework {
             m_Commands[commandName] = command;
         }
 
-        public void RemoveCommand(string commandName) {
-            m_Commands.Remove(commandName);
-        }
-
         /// <summary>
         /// Runs the command registered under the name with the body; a name with none is dropped.
         /// </summary>

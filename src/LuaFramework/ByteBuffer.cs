@@ -3,8 +3,7 @@ using System.Text;
 
 namespace LuaFramework {
     /// <summary>
-    /// A message body: little-endian numbers, strings as [ushort length][UTF-8 bytes], byte blocks
-    /// as [int length][bytes].
+    /// A message body: little-endian numbers, strings as [ushort length][UTF-8 bytes].
     /// </summary>
     public class ByteBuffer {
         MemoryStream stream = null;
@@ -35,9 +34,7 @@ namespace LuaFramework {
             stream = null;
         }
 
-        public void WriteByte(byte v) { writer.Write(v); }
         public void WriteShort(short v) { writer.Write(v); }
-        public void WriteInt(int v) { writer.Write(v); }
 
         public void WriteString(string v) {
             byte[] bytes = Encoding.UTF8.GetBytes(v);
@@ -45,24 +42,14 @@ namespace LuaFramework {
             writer.Write(bytes);
         }
 
-        public void WriteBytes(byte[] v) {
-            writer.Write(v.Length);
-            writer.Write(v);
-        }
 
-        public byte ReadByte() { return reader.ReadByte(); }
         public short ReadShort() { return reader.ReadInt16(); }
-        public int ReadInt() { return reader.ReadInt32(); }
 
         public string ReadString() {
             ushort len = reader.ReadUInt16();
             return Encoding.UTF8.GetString(reader.ReadBytes(len));
         }
 
-        public byte[] ReadBytes() {
-            int len = reader.ReadInt32();
-            return reader.ReadBytes(len);
-        }
 
         /// <summary>
         /// What was written (or the bytes not yet read).

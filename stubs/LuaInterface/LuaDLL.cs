@@ -54,8 +54,6 @@ namespace LuaInterface
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_pushvalue(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_rotate(IntPtr L, int idx, int n);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern double lua_tonumberx(IntPtr L, int idx, IntPtr isnum);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern long lua_tointegerx(IntPtr L, int idx, IntPtr isnum);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_isinteger(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl, EntryPoint = "lua_toboolean")] static extern int lua_toboolean_(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] static extern IntPtr lua_tolstring(IntPtr L, int idx, out UIntPtr len);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_touserdata(IntPtr L, int idx);
@@ -70,10 +68,8 @@ namespace LuaInterface
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_rawgeti(IntPtr L, int idx, long n);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_rawset(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_rawseti(IntPtr L, int idx, long n);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern long luaL_len(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern void lua_createtable(IntPtr L, int narr, int nrec);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern IntPtr lua_newuserdatauv(IntPtr L, UIntPtr size, int nuvalue);
-        [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_getmetatable(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_setmetatable(IntPtr L, int idx);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] public static extern int lua_pcallk(IntPtr L, int nargs, int nresults, int errfunc, IntPtr ctx, IntPtr k);
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)] static extern int luaL_loadbufferx(IntPtr L, byte[] buff, UIntPtr size, string name, string mode);
@@ -100,7 +96,6 @@ namespace LuaInterface
             lua_pushlstring(L, b, (UIntPtr)b.Length);
         }
 
-        public static void lua_pushbytes(IntPtr L, byte[] b) { lua_pushlstring(L, b, (UIntPtr)b.Length); }
 
         /// <summary>The string at idx (numbers are converted), or null for any other type.</summary>
         public static string lua_tostring(IntPtr L, int idx)
@@ -110,14 +105,14 @@ namespace LuaInterface
             if (t == LuaTypes.LUA_TNUMBER)
             {
                 lua_pushvalue(L, idx);
-                string s = lua_tostring(L, -1, true);
+                string s = ReadString(L, -1);
                 lua_pop(L, 1);
                 return s;
             }
-            return lua_tostring(L, idx, true);
+            return ReadString(L, idx);
         }
 
-        static string lua_tostring(IntPtr L, int idx, bool _)
+        static string ReadString(IntPtr L, int idx)
         {
             IntPtr p = lua_tolstring(L, idx, out UIntPtr len);
             if (p == IntPtr.Zero) return null;
@@ -126,14 +121,6 @@ namespace LuaInterface
             return Encoding.UTF8.GetString(b);
         }
 
-        public static byte[] lua_tobytes(IntPtr L, int idx)
-        {
-            IntPtr p = lua_tolstring(L, idx, out UIntPtr len);
-            if (p == IntPtr.Zero) return null;
-            byte[] b = new byte[(int)len];
-            Marshal.Copy(p, b, 0, b.Length);
-            return b;
-        }
 
         public static int luaL_loadbuffer(IntPtr L, byte[] buff, string name)
         {

@@ -75,6 +75,7 @@ return SENT, wrap, newclass
         public IntPtr L { get; private set; }
 
         readonly List<string> searchPaths = new List<string>();
+        readonly string defaultPackagePath;
         readonly Dictionary<Type, int> typeTables = new Dictionary<Type, int>();
         readonly HashSet<Type> registered = new HashSet<Type>();
         readonly Stack<int> tableStack = new Stack<int>();
@@ -108,6 +109,7 @@ return SENT, wrap, newclass
             LuaDLL.lua_rawgetfield(L, -1, "traceback");
             tracebackRef = LuaDLL.luaL_ref(L, LuaDLL.LUA_REGISTRYINDEX);
             LuaDLL.lua_settop(L, 0);
+            defaultPackagePath = (string)DoString("return package.path")[0];
             toStringFn = ObjectToString;
             defaultTableRef = NewClassTable();
         }
@@ -130,10 +132,13 @@ return SENT, wrap, newclass
             searchPaths.Add(fullPath);
             var sb = new StringBuilder();
             foreach (string p in searchPaths) sb.Append(p).Append("/?.lua;");
-            DoString("package.path = " + Quote(sb.ToString()) + " .. package.path:gsub('^.-;;', '')", "AddSearchPath");
+            // package.path = our folders, then Lua's own
+            LuaDLL.lua_rawgetfield(L, LuaDLL.LUA_REGISTRYINDEX, "_LOADED");
+            LuaDLL.lua_rawgetfield(L, -1, "package");
+            LuaDLL.lua_pushstring(L, sb.Append(defaultPackagePath).ToString());
+            LuaDLL.lua_rawsetfield(L, -2, "path");
+            LuaDLL.lua_pop(L, 2);
         }
-
-        static string Quote(string s) { return "'" + s.Replace("\\", "\\\\").Replace("'", "\\'") + ";'"; }
 
         public string FindFile(string fileName)
         {
@@ -219,16 +224,9 @@ return SENT, wrap, newclass
             return true;
         }
 
-        /// <summary>A global (dotted paths reach into tables), read or set from C#.</summary>
+        /// <summary>Sets a global (a dotted path reaches into tables) from C#.</summary>
         public object this[string fullPath]
         {
-            get
-            {
-                int top = LuaDLL.lua_gettop(L);
-                object o = PushPath(fullPath) ? ToLua.ToObject(L, -1) : null;
-                LuaDLL.lua_settop(L, top);
-                return o;
-            }
             set
             {
                 int top = LuaDLL.lua_gettop(L);

@@ -49,8 +49,6 @@ namespace UnityEngine
             else obj.destroyed = true;
         }
 
-        public static void DontDestroyOnLoad(Object obj) { }
-
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object
@@ -91,7 +89,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool inScene;
-        bool active = true;
 
         public GameObject() : this("New Game Object") { }
 
@@ -113,35 +110,9 @@ namespace UnityEngine
 
         public Transform transform { get { return (Transform)components[0]; } }
         public GameObject gameObject { get { return this; } }
-        public bool activeSelf { get { return active; } }
-        public bool activeInHierarchy
-        {
-            get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
-        }
-        public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
-
-        public void SetActive(bool value)
-        {
-            if (active == value) return;
-            bool was = activeInHierarchy;
-            active = value;
-            if (was != activeInHierarchy) HierarchyActiveChanged(!was);
-        }
-
-        internal void HierarchyActiveChanged(bool nowActive)
-        {
-            if (!inScene) return;
-            foreach (Component c in components.ToArray())
-            {
-                if (c is MonoBehaviour mb)
-                {
-                    if (nowActive) mb.Activate(); else if (mb.enabled) mb.Message("OnDisable");
-                }
-            }
-            foreach (Transform child in transform.children.ToArray())
-                if (child.gameObject.activeSelf) child.gameObject.HierarchyActiveChanged(nowActive);
-        }
+        // Nothing here deactivates an object, so a live object is active (a destroyed one's
+        // children are destroyed with it).
+        public bool activeInHierarchy { get { return !destroyed; } }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
@@ -184,7 +155,7 @@ namespace UnityEngine
 
         void Collect<T>(List<T> list, bool includeInactive)
         {
-            if (!includeInactive && !activeSelf) return;
+            if (!includeInactive && !activeInHierarchy) return;
             list.AddRange(GetComponents<T>());
             foreach (Transform child in transform.children) child.gameObject.Collect(list, includeInactive);
         }
@@ -243,7 +214,7 @@ namespace UnityEngine
 
         GameObject CloneTree(Transform parent, Dictionary<object, object> map)
         {
-            var copy = new GameObject(name, false) { active = active, tag = tag, layer = layer };
+            var copy = new GameObject(name, false);
             copy.inScene = true;
             PlayerLoop.Add(copy);
             map[this] = copy;
@@ -277,7 +248,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
@@ -299,7 +269,7 @@ namespace UnityEngine
         }
     }
 
-    public partial class Transform : Component, IEnumerable
+    public partial class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentField;
@@ -315,12 +285,6 @@ namespace UnityEngine
         }
 
         public Transform parent { get { return parentField; } set { SetParent(value, true); } }
-
-        public Transform root { get { return parentField == null ? this : parentField.root; } }
-
-        public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index) { return children[index]; }
 
         public void SetParent(Transform p) { SetParent(p, true); }
 
@@ -343,8 +307,6 @@ namespace UnityEngine
             }
             return t;
         }
-
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
 
     public partial class Behaviour : Component
@@ -410,12 +372,8 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            PlayerLoop.Schedule(Time.time + time, () => { if (!destroyed) Message(methodName); }, this, methodName);
+            PlayerLoop.Schedule(Time.time + time, () => { if (!destroyed) Message(methodName); });
         }
-
-        public void CancelInvoke() { PlayerLoop.CancelInvokes(this, null); }
-        public void CancelInvoke(string methodName) { PlayerLoop.CancelInvokes(this, methodName); }
-        public bool IsInvoking(string methodName) { return PlayerLoop.IsInvoking(this, methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -425,10 +383,5 @@ namespace UnityEngine
             if (!co.done) PlayerLoop.AddCoroutine(co);
             return co;
         }
-
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopAllCoroutines() { PlayerLoop.StopCoroutines(this); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 }

@@ -15,8 +15,6 @@ namespace UnityEngine
         {
             public float due;
             public Action action;
-            public MonoBehaviour owner;
-            public string method;
         }
 
         static readonly List<GameObject> scene = new List<GameObject>();
@@ -82,27 +80,12 @@ namespace UnityEngine
         internal static void Add(GameObject go) { scene.Add(go); }
         internal static void Remove(GameObject go) { scene.Remove(go); }
 
-        internal static void Schedule(float due, Action action, MonoBehaviour owner = null, string method = null)
+        internal static void Schedule(float due, Action action)
         {
-            scheduled.Add(new Scheduled { due = due, action = action, owner = owner, method = method });
-        }
-
-        internal static void CancelInvokes(MonoBehaviour owner, string method)
-        {
-            scheduled.RemoveAll(s => s.owner == (object)owner && (method == null || s.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return scheduled.Any(s => s.owner == (object)owner && s.method == method);
+            scheduled.Add(new Scheduled { due = due, action = action });
         }
 
         internal static void AddCoroutine(Coroutine co) { coroutines.Add(co); }
-
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            foreach (Coroutine co in coroutines) if (co.owner == (object)owner) co.done = true;
-        }
 
         static bool Ready(Coroutine co)
         {

@@ -27,16 +27,12 @@ namespace UnityEngine
 
     public class RenderTexture : Texture
     {
-        public RenderTextureFormat format { get; set; }
         public bool released { get; private set; }
 
-        public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
-
-        public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
+        public RenderTexture(int width, int height, int depth)
         {
             this.width = width;
             this.height = height;
-            this.format = format;
         }
 
         public void Release() { released = true; }
@@ -52,10 +48,8 @@ namespace UnityEngine
         public Material(Shader shader) { this.shader = shader; name = shader == null ? "" : shader.name; }
 
         public void SetTexture(string propertyName, Texture value) { textures[propertyName] = value; }
-        public Texture GetTexture(string propertyName) { return textures.TryGetValue(propertyName, out Texture t) ? t : null; }
         public void SetFloat(string propertyName, float value) { floats[propertyName] = value; }
         public float GetFloat(string propertyName) { return floats.TryGetValue(propertyName, out float f) ? f : 0; }
-        public bool HasProperty(string propertyName) { return floats.ContainsKey(propertyName) || textures.ContainsKey(propertyName); }
     }
 
     public static class SystemInfo
@@ -71,12 +65,10 @@ namespace UnityEngine
     {
         /// <summary>The material of the last Blit, for the host to read.</summary>
         public static Material lastBlitMaterial { get; private set; }
-        public static int blitCount { get; private set; }
 
         public static void Blit(Texture source, RenderTexture dest, Material mat)
         {
             lastBlitMaterial = mat;
-            blitCount++;
         }
     }
 }
