@@ -15,6 +15,9 @@ public static class LuaBinder {
         LuaFramework_IOSSDKManagerWrap.Register(L);
         LuaFramework_ViewManagerWrap.Register(L);
         LuaFramework_LayerTypeWrap.Register(L);
+        L.BeginModule("ViewManager");
+        LuaFramework_ViewManager_OperOrderWrap.Register(L);
+        L.EndModule();
         L.EndModule();
         SeekerWrap.Register(L);
         DynamicGridObstacleWrap.Register(L);
@@ -24,6 +27,9 @@ public static class LuaBinder {
         L.BeginModule("Pathfinding");
         Pathfinding_MonoModifierWrap.Register(L);
         Pathfinding_FunnelModifierWrap.Register(L);
+        L.EndModule();
+        L.BeginModule("UnityEngine");
+        UnityEngine_GameObjectWrap.Register(L);
         L.EndModule();
         L.BeginModule("iTween");
         iTween_EaseTypeWrap.Register(L);

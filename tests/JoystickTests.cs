@@ -8,13 +8,13 @@ using Xunit;
 public class JoystickTests {
     static T Control<T>(string name) where T : ETCBase {
         T c = new GameObject(name).AddComponent<T>();
-        GameHost.Lua.CallFunction("Reg", c);
+        GameHost.Lua.CallFunction("Reg", c.gameObject, typeof(T).Name);
         return c;
     }
 
     static void StartWithControls() {
         GameHost.StartGame();
-        GameHost.RunLua("function Reg(c) ETCInput.Register(c) end");
+        GameHost.RunLua("function Reg(go, t) ETCInput.Register(go:GetComponent(t)) end");
     }
 
     [Fact]

@@ -21,10 +21,10 @@ public class LuaJoinTests {
         var m = new GameObject("sdk").AddComponent<IOSSDKManager>();
         var other = new GameObject("other").AddComponent<IOSSDKManager>();
         GameHost.RunLua(@"
-            function Keep(m, other) M, O = m, other end
+            function Keep(m, other) M, O = m:GetComponent('IOSSDKManager'), other:GetComponent('IOSSDKManager') end
             function TestEq() return tostring(M), M == O end
             function TestBadEq() return pcall(getmetatable(M).__eq, M) end");
-        GameHost.Lua.CallFunction("Keep", m, other);
+        GameHost.Lua.CallFunction("Keep", m.gameObject, other.gameObject);
         object[] before = GameHost.Lua.CallFunction("TestEq");
         Assert.Equal(m.ToString(), before[0]);
         Assert.Equal(false, before[1]);

@@ -18,7 +18,7 @@ public class PathfindingTests {
         var seeker = new GameObject("ship").AddComponent<Seeker>();
         GameHost.Frames(1);
         GameHost.RunLua(@"
-            function Find(seeker, a, b) local got; seeker:StartPath(a, b, function(p) got = p end); return got end
+            function Find(go, a, b) local got; go:GetComponent('Seeker'):StartPath(a, b, function(p) got = p end); return got end
             function Note(s) table.insert(Log, s) end");
         return (seeker, wall);
     }
@@ -33,7 +33,7 @@ public class PathfindingTests {
 
     // The path's points, copied (a path the seeker releases goes back to the pool).
     static List<Vector3> Find(Seeker seeker) {
-        var p = (Path)GameHost.Lua.CallFunction("Find", seeker, A, B)[0];
+        var p = (Path)GameHost.Lua.CallFunction("Find", seeker.gameObject, A, B)[0];
         return new List<Vector3>(p.vectorPath);
     }
 
@@ -70,7 +70,7 @@ public class PathfindingTests {
         // The wall closed to the grid's edge: the callback still gets the path, failed and empty.
         Obstacle(17.5f, 5);
         GameHost.Frames(1);
-        var failed = (Path)GameHost.Lua.CallFunction("Find", seeker, A, B)[0];
+        var failed = (Path)GameHost.Lua.CallFunction("Find", seeker.gameObject, A, B)[0];
         Assert.True(failed.error);
         Assert.Empty(failed.vectorPath);
     }

@@ -10,9 +10,14 @@ public class ShipAndLightmapTests {
         ship = new GameObject("ship");
         var path = new GameObject("path").AddComponent<iTweenPath>();
         path.nodes.AddRange(nodes);
-        GameHost.RunLua("function Keep(v, s, p) v.ship = s v.ipath = p end");
+        GameHost.RunLua(@"
+            function Keep(go, s, p)
+                local v = go:GetComponent('ShipMoveView')
+                v.ship, v.ipath = s, p:GetComponent('iTweenPath')
+                return go:GetComponent('Seeker')
+            end");
         var view = new GameObject("view").AddComponent<ShipMoveView>();
-        GameHost.Lua.CallFunction("Keep", view, ship, path);
+        Assert.Null(GameHost.Lua.CallFunction("Keep", view.gameObject, ship, path.gameObject)[0]);
         return view;
     }
 
@@ -88,7 +93,7 @@ public class ShipAndLightmapTests {
         RenderSettings.fogEndDistance = 80;
 
         GameHost.RunLua(@"
-            function Save(a) a:SaveData() end
+            function Save(go) go:GetComponent('PrefabLightmapData'):SaveData() end
             function CopyAndLoad(a, b)
                 b.fogInfo, b.m_RendererInfo, b.lightmapsMode = a.fogInfo, a.m_RendererInfo, a.lightmapsMode
                 b.lightmapNear, b.lightmapFar = a.lightmapNear, a.lightmapFar
@@ -96,7 +101,7 @@ public class ShipAndLightmapTests {
                 return b.lightmapsMode
             end
             function Unload(b) b:UnLoadData() end");
-        GameHost.Lua.CallFunction("Save", saved);
+        GameHost.Lua.CallFunction("Save", prefab);
         LightmapSettings.lightmaps = new[] { new LightmapData() };
         LightmapSettings.lightmapsMode = LightmapsMode.NonDirectional;
         RenderSettings.fog = false;
@@ -134,15 +139,20 @@ public class ShipAndLightmapTests {
         GameHost.StartGame();
         var spin = new GameObject("spin").AddComponent<SpinWithMouse>();
         GameHost.RunLua(@"
-            function Set(s, go)
+            function Set(spin, go)
+                local s = spin:GetComponent('SpinWithMouse')
                 local ok, err = pcall(function() s.target = go end)
                 s.speed = 0.5
-                return ok, err, s.speed, s.target
+                local before = s.target
+                s.target = go:GetComponent('Transform')
+                return ok, err, s.speed, before, s.target
             end");
-        object[] r = GameHost.Lua.CallFunction("Set", spin, new GameObject("model"));
+        var model = new GameObject("model");
+        object[] r = GameHost.Lua.CallFunction("Set", spin.gameObject, model);
         Assert.Equal(false, r[0]);
         Assert.Contains("UnityEngine.Transform expected", (string)r[1]);
         Assert.Equal(0.5, r[2]);
         Assert.Null(r[3]);
+        Assert.Same(model.transform, r[4]);
     }
 }

@@ -68,20 +68,20 @@ public class ViewTests {
     [Fact]
     public void OperOrderQueueRunsItsStepsOneAfterAnother() {
         GameHost.StartGame();
-        var step = (LuaInterface.LuaFunction)GameHost.RunLua(@"
-            log = {}
-            return function(go, p) log[#log + 1] = p .. (go and '+' or '-') end")[0];
         ViewManager vm = View;
-        bool waited = false;
         GameHost.RunLua(@"
-            function Queue(...) for _, o in ipairs({...}) do viewMgr:AddOperOrder(o) end viewMgr:RunOperOrder() end
+            log = {}
+            local function step(go, p) log[#log + 1] = p .. (go and '+' or '-') end
+            local New = LuaFramework.ViewManager.OperOrder.New
+            for _, o in ipairs({
+                New(function() viewMgr:OrderOpenPanel() end, 'LoginPanel', step, '1'),
+                New(function() waited = true end, nil, nil, nil),
+                New(function() viewMgr:OrderOpenScene() end, 'MainScene', step, '2'),
+                New(function() viewMgr:OrderClosePanel() end, 'LoginPanel', step, '3'),
+            }) do viewMgr:AddOperOrder(o) end
+            viewMgr:RunOperOrder()
             function Log() return table.concat(log, ',') end");
-        GameHost.Lua.CallFunction("Queue",
-            new ViewManager.OperOrder(vm.OrderOpenPanel, "LoginPanel", step, "1"),
-            new ViewManager.OperOrder(() => waited = true, null, null, null),
-            new ViewManager.OperOrder(vm.OrderOpenScene, "MainScene", step, "2"),
-            new ViewManager.OperOrder(vm.OrderClosePanel, "LoginPanel", step, "3"));
-        Assert.True(waited);
+        Assert.Equal(true, GameHost.RunLua("return waited")[0]);
         Assert.Equal("1+", GameHost.Lua.CallFunction("Log")[0]);
         Assert.False(vm.IsOpenView("MainScene"));
 
@@ -120,7 +120,9 @@ public class ViewTests {
         UISprite[] s = new UISprite[4];
         for (int i = 0; i < s.Length; i++) s[i] = new GameObject("icon" + i).AddComponent<UISprite>();
         GameHost.RunLua(@"
-            function Set(a, b, c, d)
+            function Set(ga, gb, gc, gd)
+                local function S(go) return go:GetComponent('UISprite') end
+                local a, b, c, d = S(ga), S(gb), S(gc), S(gd)
                 viewMgr:SetItemImg('Common', a, 'sword')
                 viewMgr:SetItemImg('Common', b, 'shield')
                 viewMgr:SetFreeItemImg('Icons', c, 'gem')
@@ -128,7 +130,7 @@ public class ViewTests {
                 viewMgr:SetPictureGray(b, true)
                 return viewMgr:Find(viewMgr.UIRoot, 'missing/path')
             end");
-        object[] r = GameHost.Lua.CallFunction("Set", s[0], s[1], s[2], s[3]);
+        object[] r = GameHost.Lua.CallFunction("Set", s[0].gameObject, s[1].gameObject, s[2].gameObject, s[3].gameObject);
         Assert.Null(r[0]);
         Assert.Equal("shield", s[1].spriteName);
         Assert.NotNull(s[0].atlas);
