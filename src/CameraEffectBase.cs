@@ -43,6 +43,7 @@ public class CameraEffectBase : MonoBehaviour
     {
         if(mat!=null)
         {
+            DestroyImmediate(mat);
             mat = null;
         }
         if(rtt!=null)

@@ -84,6 +84,18 @@ public class GameStartTests {
     }
 
     [Fact]
+    public void BlankInitCacheEntryIsSkipped() {
+        GameHost.NewScene();
+        string script = File.ReadAllText(Path.Combine(LuaConst.luaDir, "Manager", "GameMgr.lua"));
+        Directory.CreateDirectory(Path.Combine(LuaConst.luaResDir, "Manager"));
+        File.WriteAllText(Path.Combine(LuaConst.luaResDir, "Manager", "GameMgr.lua"),
+            script.Replace("return \"effect/alleffect\"", "return \"effect/alleffect\", \" \""));
+        GameHost.StartMain();
+        Assert.True(GameHost.RunUntil(GameHost.Initialized, 5));
+        Assert.Equal(1f, GameManager.percent);
+    }
+
+    [Fact]
     public void GameManagerFieldsAndCallsFromLua() {
         GameHost.StartGame();
         object[] r = GameHost.RunLua(@"

@@ -175,6 +175,10 @@ public class ViewTests {
         GameHost.Frames(3, 0.1f);
         Assert.Equal(0.6f, HeatForce(), 4);
         Assert.False(blur.enabled);
+
+        Material mat = Graphics.lastBlitMaterial;
+        Object.Destroy(blur);
+        Assert.True(mat == null);
     }
 
     [Fact]

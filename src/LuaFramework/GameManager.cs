@@ -309,11 +309,11 @@ namespace LuaFramework {
             NetManager.OnInit();
             RTNetManager.OnInit();
             object[] objs = Util.CallMethod("GameMgr", "GetInitCache");
-            maxTotal = objs.Length;
+            maxTotal = Array.FindAll(objs, o => !string.IsNullOrEmpty(o.ToString().Trim())).Length;
             percent = 0;
             GameManager.word = "請稍等，伺服器連接中...0%";
             currentIndex = 0;
-            mSTotal = objs.Length;
+            mSTotal = maxTotal;
             percent = currentIndex / mSTotal;
 
             for (int i = 0; i < objs.Length; i++) {
