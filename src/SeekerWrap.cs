@@ -211,9 +211,9 @@ public class SeekerWrap
 		{
 			ToLua.CheckArgsCount(L, 3);
 			Seeker seeker = (Seeker)ToLua.CheckObject(L, 1, typeof(Seeker));
-			UnityEngine.Vector3 vector = ToLua.ToVector3(L, 2);
-			UnityEngine.Vector3 vector2 = ToLua.ToVector3(L, 3);
-			Pathfinding.ABPath newPath = seeker.GetNewPath(vector, vector2);
+			UnityEngine.Vector3 start = ToLua.ToVector3(L, 2);
+			UnityEngine.Vector3 end = ToLua.ToVector3(L, 3);
+			Pathfinding.ABPath newPath = seeker.GetNewPath(start, end);
 			ToLua.PushObject(L, newPath);
 			result = 1;
 		}
@@ -233,23 +233,23 @@ public class SeekerWrap
 			// The overload is chosen by the exact argument count, Seeker included, and then by
 			// type checks. Two overloads take 4 arguments and differ only in whether argument 2 is
 			// a Path or a Vector3.
-			int num = LuaDLL.lua_gettop(L);
-			if (num == 3 && TypeChecker.CheckTypes(L, 1, typeof(Seeker), typeof(UnityEngine.Vector3), typeof(UnityEngine.Vector3)))
+			int count = LuaDLL.lua_gettop(L);
+			if (count == 3 && TypeChecker.CheckTypes(L, 1, typeof(Seeker), typeof(UnityEngine.Vector3), typeof(UnityEngine.Vector3)))
 			{
 				// CheckTypes has already validated every argument, so the unchecked ToObject and
 				// ToVector3 reads are enough here.
 				Seeker seeker = (Seeker)ToLua.ToObject(L, 1);
-				UnityEngine.Vector3 vector = ToLua.ToVector3(L, 2);
-				UnityEngine.Vector3 vector2 = ToLua.ToVector3(L, 3);
-				Pathfinding.Path o = seeker.StartPath(vector, vector2);
+				UnityEngine.Vector3 start = ToLua.ToVector3(L, 2);
+				UnityEngine.Vector3 end = ToLua.ToVector3(L, 3);
+				Pathfinding.Path o = seeker.StartPath(start, end);
 				ToLua.PushObject(L, o);
 				result = 1;
 			}
-			else if (num == 4 && TypeChecker.CheckTypes(L, 1, typeof(Seeker), typeof(Pathfinding.Path), typeof(OnPathDelegate), typeof(int)))
+			else if (count == 4 && TypeChecker.CheckTypes(L, 1, typeof(Seeker), typeof(Pathfinding.Path), typeof(OnPathDelegate), typeof(int)))
 			{
 				// Path, callback and int overload. The path object is passed on as is, and the
 				// started path is pushed back.
-				Seeker seeker2 = (Seeker)ToLua.ToObject(L, 1);
+				Seeker seeker = (Seeker)ToLua.ToObject(L, 1);
 				Pathfinding.Path path = (Pathfinding.Path)ToLua.ToObject(L, 2);
 				OnPathDelegate callback = null;
 				LuaTypes luaTypes = LuaDLL.lua_type(L, 3);
@@ -266,53 +266,53 @@ public class SeekerWrap
 					callback = (DelegateFactory.CreateDelegate(typeof(OnPathDelegate), func) as OnPathDelegate);
 				}
 				// The cast truncates toward zero, so a Lua value of 2.9 becomes 2.
-				int gn = (int)LuaDLL.lua_tonumber(L, 4);
-				Pathfinding.Path o2 = seeker2.StartPath(path, callback, gn);
-				ToLua.PushObject(L, o2);
+				int graphMask = (int)LuaDLL.lua_tonumber(L, 4);
+				Pathfinding.Path o = seeker.StartPath(path, callback, graphMask);
+				ToLua.PushObject(L, o);
 				result = 1;
 			}
-			else if (num == 4 && TypeChecker.CheckTypes(L, 1, typeof(Seeker), typeof(UnityEngine.Vector3), typeof(UnityEngine.Vector3), typeof(OnPathDelegate)))
+			else if (count == 4 && TypeChecker.CheckTypes(L, 1, typeof(Seeker), typeof(UnityEngine.Vector3), typeof(UnityEngine.Vector3), typeof(OnPathDelegate)))
 			{
 				// Start, end and callback overload. It takes no int argument.
-				Seeker seeker3 = (Seeker)ToLua.ToObject(L, 1);
-				UnityEngine.Vector3 vector3 = ToLua.ToVector3(L, 2);
-				UnityEngine.Vector3 vector4 = ToLua.ToVector3(L, 3);
-				OnPathDelegate callback2 = null;
-				LuaTypes luaTypes2 = LuaDLL.lua_type(L, 4);
-				if (luaTypes2 != LuaTypes.LUA_TFUNCTION)
+				Seeker seeker = (Seeker)ToLua.ToObject(L, 1);
+				UnityEngine.Vector3 start = ToLua.ToVector3(L, 2);
+				UnityEngine.Vector3 end = ToLua.ToVector3(L, 3);
+				OnPathDelegate callback = null;
+				LuaTypes luaTypes = LuaDLL.lua_type(L, 4);
+				if (luaTypes != LuaTypes.LUA_TFUNCTION)
 				{
-					callback2 = (OnPathDelegate)ToLua.ToObject(L, 4);
+					callback = (OnPathDelegate)ToLua.ToObject(L, 4);
 				}
 				else
 				{
-					LuaFunction func2 = ToLua.ToLuaFunction(L, 4);
-					callback2 = (DelegateFactory.CreateDelegate(typeof(OnPathDelegate), func2) as OnPathDelegate);
+					LuaFunction func = ToLua.ToLuaFunction(L, 4);
+					callback = (DelegateFactory.CreateDelegate(typeof(OnPathDelegate), func) as OnPathDelegate);
 				}
-				Pathfinding.Path o3 = seeker3.StartPath(vector3, vector4, callback2);
-				ToLua.PushObject(L, o3);
+				Pathfinding.Path o = seeker.StartPath(start, end, callback);
+				ToLua.PushObject(L, o);
 				result = 1;
 			}
-			else if (num == 5 && TypeChecker.CheckTypes(L, 1, typeof(Seeker), typeof(UnityEngine.Vector3), typeof(UnityEngine.Vector3), typeof(OnPathDelegate), typeof(int)))
+			else if (count == 5 && TypeChecker.CheckTypes(L, 1, typeof(Seeker), typeof(UnityEngine.Vector3), typeof(UnityEngine.Vector3), typeof(OnPathDelegate), typeof(int)))
 			{
 				// Full overload: start, end, callback and an int read from argument 5.
-				Seeker seeker4 = (Seeker)ToLua.ToObject(L, 1);
-				UnityEngine.Vector3 vector5 = ToLua.ToVector3(L, 2);
-				UnityEngine.Vector3 vector6 = ToLua.ToVector3(L, 3);
-				OnPathDelegate callback3 = null;
-				LuaTypes luaTypes3 = LuaDLL.lua_type(L, 4);
-				if (luaTypes3 != LuaTypes.LUA_TFUNCTION)
+				Seeker seeker = (Seeker)ToLua.ToObject(L, 1);
+				UnityEngine.Vector3 start = ToLua.ToVector3(L, 2);
+				UnityEngine.Vector3 end = ToLua.ToVector3(L, 3);
+				OnPathDelegate callback = null;
+				LuaTypes luaTypes = LuaDLL.lua_type(L, 4);
+				if (luaTypes != LuaTypes.LUA_TFUNCTION)
 				{
-					callback3 = (OnPathDelegate)ToLua.ToObject(L, 4);
+					callback = (OnPathDelegate)ToLua.ToObject(L, 4);
 				}
 				else
 				{
-					LuaFunction func3 = ToLua.ToLuaFunction(L, 4);
-					callback3 = (DelegateFactory.CreateDelegate(typeof(OnPathDelegate), func3) as OnPathDelegate);
+					LuaFunction func = ToLua.ToLuaFunction(L, 4);
+					callback = (DelegateFactory.CreateDelegate(typeof(OnPathDelegate), func) as OnPathDelegate);
 				}
 				// Same truncation as above, so 3.7 becomes 3.
-				int gn2 = (int)LuaDLL.lua_tonumber(L, 5);
-				Pathfinding.Path o4 = seeker4.StartPath(vector5, vector6, callback3, gn2);
-				ToLua.PushObject(L, o4);
+				int graphMask = (int)LuaDLL.lua_tonumber(L, 5);
+				Pathfinding.Path o = seeker.StartPath(start, end, callback, graphMask);
+				ToLua.PushObject(L, o);
 				result = 1;
 			}
 			else
