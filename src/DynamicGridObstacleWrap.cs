@@ -65,8 +65,8 @@ public class DynamicGridObstacleWrap
 			// Both operands are typed as UnityEngine.Object, so this uses Unity's overloaded ==
 			// and a destroyed obstacle compares equal to nil. A non-Object argument fails the cast
 			// and is reported through the catch.
-			bool flag = x == y;
-			LuaInterface.LuaDLL.lua_pushboolean(L, flag);
+			bool b = x == y;
+			LuaInterface.LuaDLL.lua_pushboolean(L, b);
 			result = 1;
 		}
 		catch (System.Exception e)

@@ -121,7 +121,7 @@ public class LuaFramework_GameManagerWrap
 		try
 		{
 			// The float is widened to double exactly, so scripts see the stored value.
-			LuaInterface.LuaDLL.lua_pushnumber(L, (double)LuaFramework.GameManager.percent);
+			LuaInterface.LuaDLL.lua_pushnumber(L, LuaFramework.GameManager.percent);
 			result = 1;
 		}
 		catch (System.Exception e)
@@ -153,7 +153,7 @@ public class LuaFramework_GameManagerWrap
 		int result;
 		try
 		{
-			LuaInterface.LuaDLL.lua_pushnumber(L, (double)LuaFramework.GameManager.mSTotal);
+			LuaInterface.LuaDLL.lua_pushnumber(L, LuaFramework.GameManager.mSTotal);
 			result = 1;
 		}
 		catch (System.Exception e)

@@ -118,15 +118,15 @@ public class Pathfinding_FunnelModifierWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			Pathfinding.FunnelModifier funnelModifier = (Pathfinding.FunnelModifier)o;
-			Pathfinding.ModifierData e = funnelModifier.input;
-			ToLua.Push(L, e);
+			Pathfinding.ModifierData input = funnelModifier.input;
+			ToLua.Push(L, input);
 			result = 1;
 		}
-		catch (Exception e2)
+		catch (Exception e)
 		{
 			// When self is nil, o stays null and the field read throws. That exception's message
 			// is replaced with the usual Lua text for indexing nil.
-			result = LuaDLL.toluaL_exception(L, e2, (o != null) ? e2.Message : "attempt to index input on a nil value");
+			result = LuaDLL.toluaL_exception(L, e, (o != null) ? e.Message : "attempt to index input on a nil value");
 		}
 		return result;
 	}
@@ -140,13 +140,13 @@ public class Pathfinding_FunnelModifierWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			Pathfinding.FunnelModifier funnelModifier = (Pathfinding.FunnelModifier)o;
-			Pathfinding.ModifierData e = funnelModifier.output;
-			ToLua.Push(L, e);
+			Pathfinding.ModifierData output = funnelModifier.output;
+			ToLua.Push(L, output);
 			result = 1;
 		}
-		catch (Exception e2)
+		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e2, (o != null) ? e2.Message : "attempt to index output on a nil value");
+			result = LuaDLL.toluaL_exception(L, e, (o != null) ? e.Message : "attempt to index output on a nil value");
 		}
 		return result;
 	}

@@ -212,9 +212,9 @@ public class Pathfinding_MonoModifierWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			Pathfinding.MonoModifier monoModifier = (Pathfinding.MonoModifier)o;
-			int num = monoModifier.Priority;
+			int priority = monoModifier.Priority;
 			// Priority is pushed as a Lua integer, never as a float.
-			LuaDLL.lua_pushinteger(L, num);
+			LuaDLL.lua_pushinteger(L, priority);
 			result = 1;
 		}
 		catch (Exception e)
@@ -233,13 +233,13 @@ public class Pathfinding_MonoModifierWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			Pathfinding.MonoModifier monoModifier = (Pathfinding.MonoModifier)o;
-			Pathfinding.ModifierData e = monoModifier.input;
-			ToLua.Push(L, e);
+			Pathfinding.ModifierData input = monoModifier.input;
+			ToLua.Push(L, input);
 			result = 1;
 		}
-		catch (Exception e2)
+		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e2, (o != null) ? e2.Message : "attempt to index input on a nil value");
+			result = LuaDLL.toluaL_exception(L, e, (o != null) ? e.Message : "attempt to index input on a nil value");
 		}
 		return result;
 	}
@@ -253,13 +253,13 @@ public class Pathfinding_MonoModifierWrap
 		{
 			o = ToLua.ToObject(L, 1);
 			Pathfinding.MonoModifier monoModifier = (Pathfinding.MonoModifier)o;
-			Pathfinding.ModifierData e = monoModifier.output;
-			ToLua.Push(L, e);
+			Pathfinding.ModifierData output = monoModifier.output;
+			ToLua.Push(L, output);
 			result = 1;
 		}
-		catch (Exception e2)
+		catch (Exception e)
 		{
-			result = LuaDLL.toluaL_exception(L, e2, (o != null) ? e2.Message : "attempt to index output on a nil value");
+			result = LuaDLL.toluaL_exception(L, e, (o != null) ? e.Message : "attempt to index output on a nil value");
 		}
 		return result;
 	}
@@ -297,8 +297,8 @@ public class Pathfinding_MonoModifierWrap
 			Pathfinding.MonoModifier monoModifier = (Pathfinding.MonoModifier)o;
 			// luaL_checknumber yields a double, and the cast truncates toward zero: 2.9 becomes 2
 			// and -2.9 becomes -2. A non-number argument raises a Lua error before the assignment.
-			int num = (int)LuaDLL.luaL_checknumber(L, 2);
-			monoModifier.Priority = num;
+			int priority = (int)LuaDLL.luaL_checknumber(L, 2);
+			monoModifier.Priority = priority;
 			result = 0;
 		}
 		catch (Exception e)

@@ -37,16 +37,16 @@ public class ShipMoveViewWrap
             ToLua.CheckArgsCount(L, 3);
             ShipMoveView shipMoveView = (ShipMoveView)ToLua.CheckObject(L, 1, typeof(ShipMoveView));
             // Lua numbers are truncated toward zero, so 2.9 becomes 2 and -1.5 becomes -1.
-            int num = (int)LuaDLL.luaL_checknumber(L, 2);
-            int num2 = (int)LuaDLL.luaL_checknumber(L, 3);
-            shipMoveView.SetTimeAndCount(num, num2);
+            int time = (int)LuaDLL.luaL_checknumber(L, 2);
+            int count = (int)LuaDLL.luaL_checknumber(L, 3);
+            shipMoveView.SetTimeAndCount(time, count);
             result = 0;
         }
-        catch (Exception innerException)
+        catch (Exception ex)
         {
             // The managed exception is turned into a Lua error, so a bad argument never crosses
             // the native boundary as a .NET exception.
-            result = LuaDLL.toluaL_exception(L, innerException, null);
+            result = LuaDLL.toluaL_exception(L, ex, null);
         }
         return result;
     }
@@ -63,9 +63,9 @@ public class ShipMoveViewWrap
             shipMoveView.Play(v);
             result = 0;
         }
-        catch (Exception innerException)
+        catch (Exception ex)
         {
-            result = LuaDLL.toluaL_exception(L, innerException, null);
+            result = LuaDLL.toluaL_exception(L, ex, null);
         }
         return result;
     }
@@ -77,17 +77,17 @@ public class ShipMoveViewWrap
         try
         {
             ToLua.CheckArgsCount(L, 2);
-            UnityEngine.Object @object = (UnityEngine.Object)ToLua.ToObject(L, 1);
-            UnityEngine.Object object2 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+            UnityEngine.Object lhs = (UnityEngine.Object)ToLua.ToObject(L, 1);
+            UnityEngine.Object rhs = (UnityEngine.Object)ToLua.ToObject(L, 2);
             // Unity's overloaded == runs here, so a destroyed object compares equal to nil. A
             // non-engine argument fails the cast and becomes a Lua error.
-            bool b = @object == object2;
+            bool b = lhs == rhs;
             LuaDLL.lua_pushboolean(L, b);
             result = 1;
         }
-        catch (Exception innerException)
+        catch (Exception ex)
         {
-            result = LuaDLL.toluaL_exception(L, innerException, null);
+            result = LuaDLL.toluaL_exception(L, ex, null);
         }
         return result;
     }
@@ -120,7 +120,7 @@ public class ShipMoveViewWrap
             obj = ToLua.ToObject(L, 1);
             ShipMoveView shipMoveView = (ShipMoveView)obj;
             ShipMoveView.OnArrive onArrive = shipMoveView.onarrive;
-            ToLua.Push(L, (Delegate)onArrive);
+            ToLua.Push(L, onArrive);
             result = 1;
         }
         catch (Exception ex)
@@ -141,7 +141,7 @@ public class ShipMoveViewWrap
             obj = ToLua.ToObject(L, 1);
             ShipMoveView shipMoveView = (ShipMoveView)obj;
             iTweenPath o = shipMoveView.ipath;
-            ToLua.Push(L, (UnityEngine.Object)o);
+            ToLua.Push(L, o);
             result = 1;
         }
         catch (Exception ex)
@@ -162,7 +162,7 @@ public class ShipMoveViewWrap
             obj = ToLua.ToObject(L, 1);
             ShipMoveView shipMoveView = (ShipMoveView)obj;
             UnityEngine.GameObject o = shipMoveView.ship;
-            ToLua.Push(L, (UnityEngine.Object)o);
+            ToLua.Push(L, o);
             result = 1;
         }
         catch (Exception ex)
@@ -218,7 +218,7 @@ public class ShipMoveViewWrap
             ShipMoveView shipMoveView = (ShipMoveView)obj;
             // The value is checked to be an iTweenPath, so a wrong engine type raises a Lua error
             // before the field is changed.
-            iTweenPath ipath = (iTweenPath)((UnityEngine.Object)ToLua.CheckUnityObject(L, 2, typeof(iTweenPath)));
+            iTweenPath ipath = (iTweenPath)ToLua.CheckUnityObject(L, 2, typeof(iTweenPath));
             shipMoveView.ipath = ipath;
             result = 0;
         }
@@ -240,7 +240,7 @@ public class ShipMoveViewWrap
             obj = ToLua.ToObject(L, 1);
             ShipMoveView shipMoveView = (ShipMoveView)obj;
             // Only a GameObject is accepted. A component on the object does not pass this check.
-            UnityEngine.GameObject ship = (UnityEngine.GameObject)((UnityEngine.Object)ToLua.CheckUnityObject(L, 2, typeof(UnityEngine.GameObject)));
+            UnityEngine.GameObject ship = (UnityEngine.GameObject)ToLua.CheckUnityObject(L, 2, typeof(UnityEngine.GameObject));
             shipMoveView.ship = ship;
             result = 0;
         }
@@ -263,9 +263,9 @@ public class ShipMoveViewWrap
             ToLua.Push(L, o);
             result = 1;
         }
-        catch (Exception innerException)
+        catch (Exception ex)
         {
-            result = LuaDLL.toluaL_exception(L, innerException, null);
+            result = LuaDLL.toluaL_exception(L, ex, null);
         }
         return result;
     }

@@ -22,15 +22,15 @@ public class SpinWithMouseWrap
         try
         {
             ToLua.CheckArgsCount(L, 2);
-            UnityEngine.Object @object = (UnityEngine.Object)ToLua.ToObject(L, 1);
-            UnityEngine.Object object2 = (UnityEngine.Object)ToLua.ToObject(L, 2);
-            bool b = @object == object2;
+            UnityEngine.Object lhs = (UnityEngine.Object)ToLua.ToObject(L, 1);
+            UnityEngine.Object rhs = (UnityEngine.Object)ToLua.ToObject(L, 2);
+            bool b = lhs == rhs;
             LuaDLL.lua_pushboolean(L, b);
             result = 1;
         }
-        catch (Exception innerException)
+        catch (Exception ex)
         {
-            result = LuaDLL.toluaL_exception(L, innerException, null);
+            result = LuaDLL.toluaL_exception(L, ex, null);
         }
         return result;
     }
@@ -64,7 +64,7 @@ public class SpinWithMouseWrap
             obj = ToLua.ToObject(L, 1);
             SpinWithMouse spinWithMouse = (SpinWithMouse)obj;
             UnityEngine.Transform o = spinWithMouse.target;
-            ToLua.Push(L, (UnityEngine.Object)o);
+            ToLua.Push(L, o);
             result = 1;
         }
         catch (Exception ex)
@@ -84,10 +84,10 @@ public class SpinWithMouseWrap
         {
             obj = ToLua.ToObject(L, 1);
             SpinWithMouse spinWithMouse = (SpinWithMouse)obj;
-            float num = spinWithMouse.speed;
+            float speed = spinWithMouse.speed;
             // The float is widened to a Lua number. The value Lua sees can carry float rounding,
             // for example 0.1 reads back as about 0.100000001.
-            LuaDLL.lua_pushnumber(L, (double)num);
+            LuaDLL.lua_pushnumber(L, speed);
             result = 1;
         }
         catch (Exception ex)
@@ -109,7 +109,7 @@ public class SpinWithMouseWrap
             SpinWithMouse spinWithMouse = (SpinWithMouse)obj;
             // The check requires a Transform, so passing a GameObject fails. Scripts must pass
             // obj.transform instead.
-            UnityEngine.Transform target = (UnityEngine.Transform)((UnityEngine.Object)ToLua.CheckUnityObject(L, 2, typeof(UnityEngine.Transform)));
+            UnityEngine.Transform target = (UnityEngine.Transform)ToLua.CheckUnityObject(L, 2, typeof(UnityEngine.Transform));
             spinWithMouse.target = target;
             result = 0;
         }
