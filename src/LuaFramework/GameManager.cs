@@ -65,13 +65,12 @@ namespace LuaFramework {
             HttpRequeryWebUrl();
         }
 
-        void getFilesDicFromApk(WWW a3w, string dataPath, ref Dictionary<string, string> dic) {
-            if (a3w.error == null) {
-                string a3 = a3w.text;
-                string[] a1 = a3.Split('\n');
-                for (int i = 0; i < a1.Length; i++) {
-                    if (string.IsNullOrEmpty(a1[i])) continue;
-                    string[] keyValue = a1[i].Split('|');
+        void getFilesDicFromApk(WWW www, string dataPath, ref Dictionary<string, string> dic) {
+            if (www.error == null) {
+                string[] lines = www.text.Split('\n');
+                for (int i = 0; i < lines.Length; i++) {
+                    if (string.IsNullOrEmpty(lines[i])) continue;
+                    string[] keyValue = lines[i].Split('|');
                     string localFile = (dataPath + keyValue[0]).Trim();
                     if (!IsInsideDataPath(dataPath, localFile)) continue;
                     if (!dic.ContainsKey(keyValue[0])) {
@@ -90,10 +89,10 @@ namespace LuaFramework {
         void getFilesDic(string file, string dataPath, ref Dictionary<string, string> dic) {
             if (File.Exists(file)) {
                 string data = Util.readFile(file);
-                string[] files1 = data.Split('\n');
-                for (int i = 0; i < files1.Length; i++) {
-                    if (string.IsNullOrEmpty(files1[i])) continue;
-                    string[] keyValue = files1[i].Split('|');
+                string[] lines = data.Split('\n');
+                for (int i = 0; i < lines.Length; i++) {
+                    if (string.IsNullOrEmpty(lines[i])) continue;
+                    string[] keyValue = lines[i].Split('|');
                     string localFile = (dataPath + keyValue[0]).Trim();
                     if (!IsInsideDataPath(dataPath, localFile)) continue;
                     if (!dic.ContainsKey(keyValue[0])) {
@@ -198,8 +197,7 @@ namespace LuaFramework {
                 }
                 string fileUrl = url + f + "?v=" + random;
                 bool canUpdate = false;
-                bool isVerFile = false;
-                isVerFile = f.Equals("version.txt");
+                bool isVerFile = f.Equals("version.txt");
 
                 string sValue = string.Empty;
                 if (m_localFilesDic.TryGetValue(f, out sValue)) {
@@ -225,7 +223,7 @@ namespace LuaFramework {
                     facade.SendMessageCommand("UpdateMessage", message);
                     BeginDownload(fileUrl, localFile);
                     while (!(IsDownOK(localFile))) {
-                        percent = (float)i / (float)remoteFiles.Length;
+                        percent = (float)i / remoteFiles.Length;
                         word = "更新遊戲    " + i.ToString() + "/" + remoteFiles.Length.ToString() + "   " + Math.Ceiling((percent * 100)) + "%";
                         yield return new WaitForEndOfFrame();
                     }
