@@ -8,12 +8,12 @@ public class DynamicGridObstacleWrap
 		// Registering MonoBehaviour as the base class lets Lua reach inherited members through
 		// this type.
 		L.BeginClass(typeof(DynamicGridObstacle), typeof(UnityEngine.MonoBehaviour), null);
-		L.RegFunction("OnDestroy", new LuaInterface.LuaCSFunction(OnDestroy));
-		L.RegFunction("DoUpdateGraphs", new LuaInterface.LuaCSFunction(DoUpdateGraphs));
-		L.RegFunction("__eq", new LuaInterface.LuaCSFunction(op_Equality));
-		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(Lua_ToString));
-		L.RegVar("updateError", new LuaInterface.LuaCSFunction(get_updateError), new LuaInterface.LuaCSFunction(set_updateError));
-		L.RegVar("checkTime", new LuaInterface.LuaCSFunction(get_checkTime), new LuaInterface.LuaCSFunction(set_checkTime));
+		L.RegFunction("OnDestroy", OnDestroy);
+		L.RegFunction("DoUpdateGraphs", DoUpdateGraphs);
+		L.RegFunction("__eq", op_Equality);
+		L.RegFunction("__tostring", Lua_ToString);
+		L.RegVar("updateError", get_updateError, set_updateError);
+		L.RegVar("checkTime", get_checkTime, set_checkTime);
 		L.EndClass();
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]

@@ -16,16 +16,16 @@ public class LuaFramework_GameManagerWrap
 	public static void Register(LuaInterface.LuaState L)
 	{
 		L.BeginClass(typeof(LuaFramework.GameManager), typeof(Manager), null);
-		L.RegFunction("CheckExtractResource", new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.CheckExtractResource));
-		L.RegFunction("OnResourceInited", new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.OnResourceInited));
-		L.RegFunction("__eq", new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.op_Equality));
-		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.Lua_ToString));
-		L.RegVar("percent", new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.get_percent), new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.set_percent));
-		L.RegVar("word", new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.get_word), new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.set_word));
-		L.RegVar("mSTotal", new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.get_mSTotal), new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.set_mSTotal));
-		L.RegVar("sbStr", new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.get_sbStr), new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.set_sbStr));
-		L.RegVar("maxTotal", new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.get_maxTotal), new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.set_maxTotal));
-		L.RegVar("currentIndex", new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.get_currentIndex), new LuaInterface.LuaCSFunction(LuaFramework_GameManagerWrap.set_currentIndex));
+		L.RegFunction("CheckExtractResource", CheckExtractResource);
+		L.RegFunction("OnResourceInited", OnResourceInited);
+		L.RegFunction("__eq", op_Equality);
+		L.RegFunction("__tostring", Lua_ToString);
+		L.RegVar("percent", get_percent, set_percent);
+		L.RegVar("word", get_word, set_word);
+		L.RegVar("mSTotal", get_mSTotal, set_mSTotal);
+		L.RegVar("sbStr", get_sbStr, set_sbStr);
+		L.RegVar("maxTotal", get_maxTotal, set_maxTotal);
+		L.RegVar("currentIndex", get_currentIndex, set_currentIndex);
 		L.EndClass();
 	}
 

@@ -11,8 +11,8 @@ public class LuaFramework_IOSSDKManagerWrap
 	public static void Register(LuaInterface.LuaState L)
 	{
 		L.BeginClass(typeof(LuaFramework.IOSSDKManager), typeof(UnityEngine.MonoBehaviour), null);
-		L.RegFunction("__eq", new LuaInterface.LuaCSFunction(LuaFramework_IOSSDKManagerWrap.op_Equality));
-		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(LuaFramework_IOSSDKManagerWrap.Lua_ToString));
+		L.RegFunction("__eq", op_Equality);
+		L.RegFunction("__tostring", Lua_ToString);
 		L.EndClass();
 	}
 

@@ -17,54 +17,54 @@ public class LuaFramework_ViewManagerWrap
 		// Giving Manager as the base type lets a Lua lookup that finds no member here fall through
 		// to the members registered for Manager.
 		L.BeginClass(typeof(LuaFramework.ViewManager), typeof(Manager));
-		L.RegFunction("SetLayer", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.SetLayer));
-		L.RegFunction("AdjustLayer", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.AdjustLayer));
-		L.RegFunction("GetSorting", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.GetSorting));
-		L.RegFunction("OpenTipsPanel", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.OpenTipsPanel));
-		L.RegFunction("CloseTipsPanel", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.CloseTipsPanel));
-		L.RegFunction("IsOpenView", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.IsOpenView));
-		L.RegFunction("GetOpenPanelCount", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.GetOpenPanelCount));
-		L.RegFunction("OpenPanel", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.OpenPanel));
-		L.RegFunction("ClosePanel", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.ClosePanel));
-		L.RegFunction("CloseAllPanel", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.CloseAllPanel));
-		L.RegFunction("CloseAllPanelWithoutSpecial", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.CloseAllPanelWithoutSpecial));
-		L.RegFunction("OpenScene", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.OpenScene));
-		L.RegFunction("ReopenNewScene", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.ReopenNewScene));
-		L.RegFunction("CloseScene", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.CloseScene));
-		L.RegFunction("CloseAllScene", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.CloseAllScene));
-		L.RegFunction("CloseAll", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.CloseAll));
-		L.RegFunction("AddOperOrder", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.AddOperOrder));
-		L.RegFunction("ActionNextOper", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.ActionNextOper));
-		L.RegFunction("RunOperOrder", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.RunOperOrder));
-		L.RegFunction("EndOperOrder", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.EndOperOrder));
-		L.RegFunction("OrderOpenPanel", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.OrderOpenPanel));
-		L.RegFunction("SetTipPanelOnTop", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.SetTipPanelOnTop));
-		L.RegFunction("OrderClosePanel", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.OrderClosePanel));
-		L.RegFunction("OrderOpenScene", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.OrderOpenScene));
-		L.RegFunction("OrderCloseScene", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.OrderCloseScene));
-		L.RegFunction("CenterScaleBigNomal", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.CenterScaleBigNomal));
-		L.RegFunction("ShowTips", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.ShowTips));
-		L.RegFunction("SetItemImg", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.SetItemImg));
-		L.RegFunction("SetFreeItemImg", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.SetFreeItemImg));
-		L.RegFunction("SetPictureGray", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.SetPictureGray));
-		L.RegFunction("Find", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.Find));
-		L.RegFunction("FindPath", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.FindPath));
-		L.RegFunction("GetAstarPos", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.GetAstarPos));
-		L.RegFunction("GetChildParticleSystem", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.GetChildParticleSystem));
-		L.RegFunction("FreeMemory", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.FreeMemory));
-		L.RegFunction("EanbleScreenEffect", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.EanbleScreenEffect));
-		L.RegFunction("DestroyUnuseAtlas", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.DestroyUnuseAtlas));
+		L.RegFunction("SetLayer", SetLayer);
+		L.RegFunction("AdjustLayer", AdjustLayer);
+		L.RegFunction("GetSorting", GetSorting);
+		L.RegFunction("OpenTipsPanel", OpenTipsPanel);
+		L.RegFunction("CloseTipsPanel", CloseTipsPanel);
+		L.RegFunction("IsOpenView", IsOpenView);
+		L.RegFunction("GetOpenPanelCount", GetOpenPanelCount);
+		L.RegFunction("OpenPanel", OpenPanel);
+		L.RegFunction("ClosePanel", ClosePanel);
+		L.RegFunction("CloseAllPanel", CloseAllPanel);
+		L.RegFunction("CloseAllPanelWithoutSpecial", CloseAllPanelWithoutSpecial);
+		L.RegFunction("OpenScene", OpenScene);
+		L.RegFunction("ReopenNewScene", ReopenNewScene);
+		L.RegFunction("CloseScene", CloseScene);
+		L.RegFunction("CloseAllScene", CloseAllScene);
+		L.RegFunction("CloseAll", CloseAll);
+		L.RegFunction("AddOperOrder", AddOperOrder);
+		L.RegFunction("ActionNextOper", ActionNextOper);
+		L.RegFunction("RunOperOrder", RunOperOrder);
+		L.RegFunction("EndOperOrder", EndOperOrder);
+		L.RegFunction("OrderOpenPanel", OrderOpenPanel);
+		L.RegFunction("SetTipPanelOnTop", SetTipPanelOnTop);
+		L.RegFunction("OrderClosePanel", OrderClosePanel);
+		L.RegFunction("OrderOpenScene", OrderOpenScene);
+		L.RegFunction("OrderCloseScene", OrderCloseScene);
+		L.RegFunction("CenterScaleBigNomal", CenterScaleBigNomal);
+		L.RegFunction("ShowTips", ShowTips);
+		L.RegFunction("SetItemImg", SetItemImg);
+		L.RegFunction("SetFreeItemImg", SetFreeItemImg);
+		L.RegFunction("SetPictureGray", SetPictureGray);
+		L.RegFunction("Find", Find);
+		L.RegFunction("FindPath", FindPath);
+		L.RegFunction("GetAstarPos", GetAstarPos);
+		L.RegFunction("GetChildParticleSystem", GetChildParticleSystem);
+		L.RegFunction("FreeMemory", FreeMemory);
+		L.RegFunction("EanbleScreenEffect", EanbleScreenEffect);
+		L.RegFunction("DestroyUnuseAtlas", DestroyUnuseAtlas);
 		// Lua calls __eq only when both operands are userdata. Comparing a manager with nil
 		// therefore returns false without entering op_Equality.
-		L.RegFunction("__eq", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.op_Equality));
+		L.RegFunction("__eq", op_Equality);
 		// __tostring backs Lua's tostring() on a manager value.
-		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.Lua_ToString));
+		L.RegFunction("__tostring", Lua_ToString);
 		// Each RegVar pairs a getter with a setter, so Lua reads and assigns these four members as
 		// plain fields.
-		L.RegVar("UIRoot", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.get_UIRoot), new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.set_UIRoot));
-		L.RegVar("TDRoot", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.get_TDRoot), new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.set_TDRoot));
-		L.RegVar("mainCamera", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.get_mainCamera), new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.set_mainCamera));
-		L.RegVar("atlases", new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.get_atlases), new LuaInterface.LuaCSFunction(LuaFramework_ViewManagerWrap.set_atlases));
+		L.RegVar("UIRoot", get_UIRoot, set_UIRoot);
+		L.RegVar("TDRoot", get_TDRoot, set_TDRoot);
+		L.RegVar("mainCamera", get_mainCamera, set_mainCamera);
+		L.RegVar("atlases", get_atlases, set_atlases);
 		L.EndClass();
 	}
 

@@ -16,29 +16,29 @@ public class SeekerWrap
 		// Passing MonoBehaviour as the base lets Lua scripts reach inherited members through the
 		// base class binding, so only Seeker's own members are listed here.
 		L.BeginClass(typeof(Seeker), typeof(UnityEngine.MonoBehaviour), null);
-		L.RegFunction("GetCurrentPath", new LuaCSFunction(SeekerWrap.GetCurrentPath));
-		L.RegFunction("OnDestroy", new LuaCSFunction(SeekerWrap.OnDestroy));
-		L.RegFunction("ReleaseClaimedPath", new LuaCSFunction(SeekerWrap.ReleaseClaimedPath));
-		L.RegFunction("RegisterModifier", new LuaCSFunction(SeekerWrap.RegisterModifier));
-		L.RegFunction("DeregisterModifier", new LuaCSFunction(SeekerWrap.DeregisterModifier));
-		L.RegFunction("PostProcess", new LuaCSFunction(SeekerWrap.PostProcess));
-		L.RegFunction("RunModifiers", new LuaCSFunction(SeekerWrap.RunModifiers));
-		L.RegFunction("IsDone", new LuaCSFunction(SeekerWrap.IsDone));
-		L.RegFunction("GetNewPath", new LuaCSFunction(SeekerWrap.GetNewPath));
-		L.RegFunction("StartPath", new LuaCSFunction(SeekerWrap.StartPath));
-		L.RegFunction("OnDrawGizmos", new LuaCSFunction(SeekerWrap.OnDrawGizmos));
+		L.RegFunction("GetCurrentPath", GetCurrentPath);
+		L.RegFunction("OnDestroy", OnDestroy);
+		L.RegFunction("ReleaseClaimedPath", ReleaseClaimedPath);
+		L.RegFunction("RegisterModifier", RegisterModifier);
+		L.RegFunction("DeregisterModifier", DeregisterModifier);
+		L.RegFunction("PostProcess", PostProcess);
+		L.RegFunction("RunModifiers", RunModifiers);
+		L.RegFunction("IsDone", IsDone);
+		L.RegFunction("GetNewPath", GetNewPath);
+		L.RegFunction("StartPath", StartPath);
+		L.RegFunction("OnDrawGizmos", OnDrawGizmos);
 		// __eq and __tostring are Lua metamethods, so == and tostring() on a Seeker userdata go
 		// through op_Equality and Lua_ToString.
-		L.RegFunction("__eq", new LuaCSFunction(SeekerWrap.op_Equality));
-		L.RegFunction("__tostring", new LuaCSFunction(SeekerWrap.Lua_ToString));
-		L.RegVar("drawGizmos", new LuaCSFunction(SeekerWrap.get_drawGizmos), new LuaCSFunction(SeekerWrap.set_drawGizmos));
-		L.RegVar("detailedGizmos", new LuaCSFunction(SeekerWrap.get_detailedGizmos), new LuaCSFunction(SeekerWrap.set_detailedGizmos));
-		L.RegVar("startEndModifier", new LuaCSFunction(SeekerWrap.get_startEndModifier), new LuaCSFunction(SeekerWrap.set_startEndModifier));
-		L.RegVar("traversableTags", new LuaCSFunction(SeekerWrap.get_traversableTags), new LuaCSFunction(SeekerWrap.set_traversableTags));
-		L.RegVar("tagPenalties", new LuaCSFunction(SeekerWrap.get_tagPenalties), new LuaCSFunction(SeekerWrap.set_tagPenalties));
-		L.RegVar("pathCallback", new LuaCSFunction(SeekerWrap.get_pathCallback), new LuaCSFunction(SeekerWrap.set_pathCallback));
-		L.RegVar("preProcessPath", new LuaCSFunction(SeekerWrap.get_preProcessPath), new LuaCSFunction(SeekerWrap.set_preProcessPath));
-		L.RegVar("postProcessPath", new LuaCSFunction(SeekerWrap.get_postProcessPath), new LuaCSFunction(SeekerWrap.set_postProcessPath));
+		L.RegFunction("__eq", op_Equality);
+		L.RegFunction("__tostring", Lua_ToString);
+		L.RegVar("drawGizmos", get_drawGizmos, set_drawGizmos);
+		L.RegVar("detailedGizmos", get_detailedGizmos, set_detailedGizmos);
+		L.RegVar("startEndModifier", get_startEndModifier, set_startEndModifier);
+		L.RegVar("traversableTags", get_traversableTags, set_traversableTags);
+		L.RegVar("tagPenalties", get_tagPenalties, set_tagPenalties);
+		L.RegVar("pathCallback", get_pathCallback, set_pathCallback);
+		L.RegVar("preProcessPath", get_preProcessPath, set_preProcessPath);
+		L.RegVar("postProcessPath", get_postProcessPath, set_postProcessPath);
 		L.EndClass();
 	}
 

@@ -9,16 +9,16 @@ public class ShipMoveViewWrap
         // inherited engine members. Every name below must match the C# member that the script code
         // uses.
         L.BeginClass(typeof(ShipMoveView), typeof(UnityEngine.MonoBehaviour), null);
-        L.RegFunction("SetTimeAndCount", new LuaCSFunction(ShipMoveViewWrap.SetTimeAndCount));
-        L.RegFunction("Play", new LuaCSFunction(ShipMoveViewWrap.Play));
-        L.RegFunction("__eq", new LuaCSFunction(ShipMoveViewWrap.op_Equality));
-        L.RegFunction("__tostring", new LuaCSFunction(ShipMoveViewWrap.Lua_ToString));
-        L.RegVar("onarrive", new LuaCSFunction(ShipMoveViewWrap.get_onarrive), new LuaCSFunction(ShipMoveViewWrap.set_onarrive));
-        L.RegVar("ipath", new LuaCSFunction(ShipMoveViewWrap.get_ipath), new LuaCSFunction(ShipMoveViewWrap.set_ipath));
-        L.RegVar("ship", new LuaCSFunction(ShipMoveViewWrap.get_ship), new LuaCSFunction(ShipMoveViewWrap.set_ship));
+        L.RegFunction("SetTimeAndCount", SetTimeAndCount);
+        L.RegFunction("Play", Play);
+        L.RegFunction("__eq", op_Equality);
+        L.RegFunction("__tostring", Lua_ToString);
+        L.RegVar("onarrive", get_onarrive, set_onarrive);
+        L.RegVar("ipath", get_ipath, set_ipath);
+        L.RegVar("ship", get_ship, set_ship);
         // Lua calls this as a constructor. It wraps a Lua function in an OnArrive delegate so the
         // delegate can be stored or passed before it is assigned.
-        L.RegFunction("OnArrive", new LuaCSFunction(ShipMoveViewWrap.ShipMoveView_OnArrive));
+        L.RegFunction("OnArrive", ShipMoveView_OnArrive);
         L.EndClass();
     }
 

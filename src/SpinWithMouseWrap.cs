@@ -8,10 +8,10 @@ public class SpinWithMouseWrap
         L.BeginClass(typeof(SpinWithMouse), typeof(UnityEngine.MonoBehaviour), null);
         // Unity's overloaded == is used, so a destroyed SpinWithMouse equals nil in Lua. Both
         // arguments must be engine objects, or the cast error is raised in Lua.
-        L.RegFunction("__eq", new LuaCSFunction(SpinWithMouseWrap.op_Equality));
-        L.RegFunction("__tostring", new LuaCSFunction(SpinWithMouseWrap.Lua_ToString));
-        L.RegVar("target", new LuaCSFunction(SpinWithMouseWrap.get_target), new LuaCSFunction(SpinWithMouseWrap.set_target));
-        L.RegVar("speed", new LuaCSFunction(SpinWithMouseWrap.get_speed), new LuaCSFunction(SpinWithMouseWrap.set_speed));
+        L.RegFunction("__eq", op_Equality);
+        L.RegFunction("__tostring", Lua_ToString);
+        L.RegVar("target", get_target, set_target);
+        L.RegVar("speed", get_speed, set_speed);
         L.EndClass();
     }
 
