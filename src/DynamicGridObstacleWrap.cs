@@ -1,8 +1,5 @@
 public class DynamicGridObstacleWrap
 {
-	public DynamicGridObstacleWrap()
-	{
-	}
 	public static void Register(LuaInterface.LuaState L)
 	{
 		// Registering MonoBehaviour as the base class lets Lua reach inherited members through

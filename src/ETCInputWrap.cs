@@ -4,10 +4,6 @@
 /// </summary>
 public class ETCInputWrap
 {
-    public ETCInputWrap()
-    {
-    }
-
     /// <summary>
     /// Binds each Lua name to its callback. Scripts call these names verbatim, so renaming a string
     /// here breaks every script that uses the old name, even if the C# side is unchanged.

@@ -4,10 +4,6 @@
 /// </summary>
 public class LuaFramework_GameManagerWrap
 {
-	public LuaFramework_GameManagerWrap()
-	{
-	}
-
 	/// <summary>
 	/// Registrations must stay between BeginClass and EndClass. Names missing here resolve through
 	/// the Manager base class. The registered strings are the names scripts use, so renaming one

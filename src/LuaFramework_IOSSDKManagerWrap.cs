@@ -4,10 +4,6 @@
 /// </summary>
 public class LuaFramework_IOSSDKManagerWrap
 {
-	public LuaFramework_IOSSDKManagerWrap()
-	{
-	}
-
 	public static void Register(LuaInterface.LuaState L)
 	{
 		L.BeginClass(typeof(LuaFramework.IOSSDKManager), typeof(UnityEngine.MonoBehaviour), null);

@@ -4,10 +4,6 @@
 /// </summary>
 public class LuaFramework_ViewManagerWrap
 {
-	public LuaFramework_ViewManagerWrap()
-	{
-	}
-
 	/// <summary>
 	/// Scripts can use ViewManager only after this has run on their LuaState. The strings passed
 	/// here are the names Lua sees, so renaming one breaks every script that uses the old name.

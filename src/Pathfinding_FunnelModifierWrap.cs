@@ -3,10 +3,6 @@ using LuaInterface;
 
 public class Pathfinding_FunnelModifierWrap
 {
-	public Pathfinding_FunnelModifierWrap()
-	{
-	}
-
 	public static void Register(LuaState L)
 	{
 		// Naming MonoModifier as the base lets Lua lookups for members not registered here, such

@@ -3,10 +3,6 @@ using LuaInterface;
 
 public class Pathfinding_MonoModifierWrap
 {
-	public Pathfinding_MonoModifierWrap()
-	{
-	}
-
 	public static void Register(LuaState L)
 	{
 		// These lifecycle entries call the same methods Unity invokes itself, so a call from Lua
