@@ -125,8 +125,7 @@ public class ShipMoveViewWrap
         }
         catch (Exception ex)
         {
-            string text = (obj != null) ? ex.Message : "attempt to index onarrive on a nil value";
-            result = LuaDLL.toluaL_exception(L, ex, text);
+            result = LuaDLL.toluaL_exception(L, ex, (obj != null) ? ex.Message : "attempt to index onarrive on a nil value");
         }
         return result;
     }
@@ -146,8 +145,7 @@ public class ShipMoveViewWrap
         }
         catch (Exception ex)
         {
-            string text = (obj != null) ? ex.Message : "attempt to index ipath on a nil value";
-            result = LuaDLL.toluaL_exception(L, ex, text);
+            result = LuaDLL.toluaL_exception(L, ex, (obj != null) ? ex.Message : "attempt to index ipath on a nil value");
         }
         return result;
     }
@@ -167,8 +165,7 @@ public class ShipMoveViewWrap
         }
         catch (Exception ex)
         {
-            string text = (obj != null) ? ex.Message : "attempt to index ship on a nil value";
-            result = LuaDLL.toluaL_exception(L, ex, text);
+            result = LuaDLL.toluaL_exception(L, ex, (obj != null) ? ex.Message : "attempt to index ship on a nil value");
         }
         return result;
     }
@@ -201,8 +198,7 @@ public class ShipMoveViewWrap
         }
         catch (Exception ex)
         {
-            string text = (obj != null) ? ex.Message : "attempt to index onarrive on a nil value";
-            result = LuaDLL.toluaL_exception(L, ex, text);
+            result = LuaDLL.toluaL_exception(L, ex, (obj != null) ? ex.Message : "attempt to index onarrive on a nil value");
         }
         return result;
     }
@@ -224,8 +220,7 @@ public class ShipMoveViewWrap
         }
         catch (Exception ex)
         {
-            string text = (obj != null) ? ex.Message : "attempt to index ipath on a nil value";
-            result = LuaDLL.toluaL_exception(L, ex, text);
+            result = LuaDLL.toluaL_exception(L, ex, (obj != null) ? ex.Message : "attempt to index ipath on a nil value");
         }
         return result;
     }
@@ -246,8 +241,7 @@ public class ShipMoveViewWrap
         }
         catch (Exception ex)
         {
-            string text = (obj != null) ? ex.Message : "attempt to index ship on a nil value";
-            result = LuaDLL.toluaL_exception(L, ex, text);
+            result = LuaDLL.toluaL_exception(L, ex, (obj != null) ? ex.Message : "attempt to index ship on a nil value");
         }
         return result;
     }

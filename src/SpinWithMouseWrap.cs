@@ -69,8 +69,7 @@ public class SpinWithMouseWrap
         }
         catch (Exception ex)
         {
-            string text = (obj != null) ? ex.Message : "attempt to index target on a nil value";
-            result = LuaDLL.toluaL_exception(L, ex, text);
+            result = LuaDLL.toluaL_exception(L, ex, (obj != null) ? ex.Message : "attempt to index target on a nil value");
         }
         return result;
     }
@@ -92,8 +91,7 @@ public class SpinWithMouseWrap
         }
         catch (Exception ex)
         {
-            string text = (obj != null) ? ex.Message : "attempt to index speed on a nil value";
-            result = LuaDLL.toluaL_exception(L, ex, text);
+            result = LuaDLL.toluaL_exception(L, ex, (obj != null) ? ex.Message : "attempt to index speed on a nil value");
         }
         return result;
     }
@@ -115,8 +113,7 @@ public class SpinWithMouseWrap
         }
         catch (Exception ex)
         {
-            string text = (obj != null) ? ex.Message : "attempt to index target on a nil value";
-            result = LuaDLL.toluaL_exception(L, ex, text);
+            result = LuaDLL.toluaL_exception(L, ex, (obj != null) ? ex.Message : "attempt to index target on a nil value");
         }
         return result;
     }
@@ -138,8 +135,7 @@ public class SpinWithMouseWrap
         }
         catch (Exception ex)
         {
-            string text = (obj != null) ? ex.Message : "attempt to index speed on a nil value";
-            result = LuaDLL.toluaL_exception(L, ex, text);
+            result = LuaDLL.toluaL_exception(L, ex, (obj != null) ? ex.Message : "attempt to index speed on a nil value");
         }
         return result;
     }

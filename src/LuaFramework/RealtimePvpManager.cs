@@ -81,7 +81,7 @@ namespace LuaFramework {
         }
 
         public void CloseConnect() {
-            this.SocketClient.Close();
+            SocketClient.Close();
         }
 
         /// <summary>
